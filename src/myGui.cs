@@ -51,7 +51,7 @@ public class myGui : MonoBehaviour
 		{
 			Timer += Time.deltaTime;
 			Minutes = Mathf.Floor(Timer / 60f);
-			Seconds = Mathf.RoundToInt(Timer % 60f);
+			Seconds = Mathf.FloorToInt(Timer % 60f);
 			_bubbleTxt = Minutes.ToString();
 			// Single digits get a leading zero, so 65 seconds shows as "01:05".
 			if (_bubbleTxt.Length == 1)

@@ -119,16 +119,23 @@ namespace UnityEngine
 						now.Add((boxes[i], boxes[j]));
 			foreach (var (a, b) in now.Where(p => !touching.Contains(p)))
 			{
-				foreach (var behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Call(behaviour, "OnTriggerEnter2D", b);
-				foreach (var behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-					Call(behaviour, "OnTriggerEnter2D", a);
+				Send(a.gameObject, "OnTriggerEnter2D", b);
+				Send(b.gameObject, "OnTriggerEnter2D", a);
 			}
 			touching = now;
 		}
 
+		// Calls the named method on each behaviour of the object; false when none has it.
+		internal static bool Send(GameObject o, string name, params object[] args)
+		{
+			bool received = false;
+			foreach (var behaviour in o.components.OfType<MonoBehaviour>().ToList())
+				received |= Call(behaviour, name, args);
+			return received;
+		}
+
 		// Calls a script's callback by its name, as Unity does; one that returns an IEnumerator runs as a coroutine.
-		internal static bool Call(MonoBehaviour b, string name, params object[] args)
+		static bool Call(MonoBehaviour b, string name, params object[] args)
 		{
 			var key = (b.GetType(), name);
 			if (!callbacks.TryGetValue(key, out var method))

@@ -44,10 +44,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 		public void SendMessage(string methodName)
 		{
-			bool received = false;
-			foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
-				received |= Engine.Call(behaviour, methodName);
-			if (!received)
+			if (!Engine.Send(this, methodName))
 				Engine.Note($"Error: SendMessage {methodName} has no receiver on {name}");
 		}
 		public static GameObject Find(string name) => Engine.Objects.Find(o => o.name == name && o.activeInHierarchy);

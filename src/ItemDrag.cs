@@ -39,7 +39,7 @@ public class ItemDrag : MonoBehaviour
 				if (Input.GetTouch(0).phase == TouchPhase.Moved && detected)
 				{
 					transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
-					// The x range is applied only on Moved frames.
+					// The x range holds on Moved and Stationary frames alike.
 					float tempX = Mathf.Clamp(transform.position.x, -4.950924f, 5.874433f);
 					Vector3 temp = transform.position;
 					temp.x = tempX;
@@ -47,8 +47,7 @@ public class ItemDrag : MonoBehaviour
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)
 				{
-					// Unlike Moved, stationary frames apply no x clamp.
-					transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
+					transform.position = new Vector3(Mathf.Clamp(touchPos.x + offset.x, -4.950924f, 5.874433f), touchPos.y + offset.y, transform.position.z);
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
 				{

@@ -119,8 +119,8 @@ public class SpriteEraser : MonoBehaviour
 	
 	/// <summary>
 	/// Stamps dummyTexture centred on the touch: each fully transparent stamp pixel clears the
-	/// matching sprite pixel's alpha. If getMWidth returned its input unchanged, a 32-pixel stamp
-	/// at offset (100, 50) would cover x 84 to 115 and y 34 to 65.
+	/// matching sprite pixel's alpha. If getMWidth and getMHeight returned their input unchanged,
+	/// a 32-pixel stamp at offset (100, 50) would cover x 84 to 115 and y 34 to 65.
 	/// </summary>
 	public virtual void Eating(Vector2 touchPos)
 	{
@@ -133,7 +133,7 @@ public class SpriteEraser : MonoBehaviour
 		{
 			for (int j = 0; j < dummyTexture.height; j++)
 			{
-				Vector2 temp = new Vector2(AppController.getMWidth(offsetPosition.x) - dummyTexture.width / 2 + i, AppController.getMWidth(offsetPosition.y) - dummyTexture.height / 2 + j);
+				Vector2 temp = new Vector2(AppController.getMWidth(offsetPosition.x) - dummyTexture.width / 2 + i, AppController.getMHeight(offsetPosition.y) - dummyTexture.height / 2 + j);
 				// Pixels on or past any edge, including row and column 0, are skipped.
 				if (dummyTexture.GetPixel(i, j).a == 0 && !(temp.x >= maskedSprite.width) && !(temp.x <= 0) && !(temp.y >= maskedSprite.height) && !(temp.y <= 0))
 				{

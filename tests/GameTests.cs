@@ -222,6 +222,8 @@ public class GameTests
 		Put(At(Item("Item2")), TouchPhase.Began);
 		Put(new Vector2(1279, At(Item("Item2")).y), TouchPhase.Moved);
 		Assert.Equal(5.874433f, Item("Item2").transform.position.x);
+		Engine.Frame();
+		Assert.Equal(5.874433f, Item("Item2").transform.position.x);
 	}
 
 	[Fact]

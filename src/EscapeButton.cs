@@ -26,7 +26,6 @@ public class EscapeButton : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool chk = true;
 		// While a dialogue is open, both Escape and the audio sync are ignored.
 		if (!AppController.isDialogue)
 		{
@@ -61,7 +60,7 @@ public class EscapeButton : MonoBehaviour
 				}
 			}
 			// AudioListener.pause follows SoundChk every frame.
-			if (AppController.SoundChk == chk)
+			if (AppController.SoundChk)
 			{
 				AudioListener.pause = false;
 			}

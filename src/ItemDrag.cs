@@ -20,8 +20,7 @@ public class ItemDrag : MonoBehaviour
 	//Attach this script to GameObjects that you need to become draggable
 	public virtual void Update()
 	{
-		bool pause = true;
-		if (AppController.isPaused != pause)
+		if (!AppController.isPaused)
 		{
 			if (Input.touchCount == 1)
 			{

@@ -23,7 +23,6 @@ public class RateUsDialogueBox : MonoBehaviour
 	//Script for Rate us dialogue box when user presses the escape button on Main Menu results in the RateUs dialogue
 	public virtual void Update()
 	{
-		bool chk = true;
 		// Not gated on isDialogue, because this runs while the dialogue has it set.
 		if (Input.touchCount == 1)
 		{
@@ -32,7 +31,7 @@ public class RateUsDialogueBox : MonoBehaviour
 			{
 				if (this.collider2D == Physics2D.OverlapPoint(touchPos))
 				{
-					if (AppController.SoundChk == chk)
+					if (AppController.SoundChk)
 					{
 						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					}

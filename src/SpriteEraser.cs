@@ -49,7 +49,6 @@ public class SpriteEraser : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool chk = true;
 		// Erasing happens only while AppController.isEating is set.
 		if (AppController.isEating)
 		{
@@ -73,7 +72,7 @@ public class SpriteEraser : MonoBehaviour
 					}
 					if (this.collider2D == Physics2D.OverlapPoint(touchPos))
 					{
-						if (AppController.SoundChk == chk)
+						if (AppController.SoundChk)
 						{
 							SoundPoolInit.activity.Call<int>("playSound", 1, false);
 						}

@@ -25,7 +25,6 @@ public class Tch : MonoBehaviour
 	//Attach this script to the GameObjects for which it will detect Touch.
 	public virtual void Update()
 	{
-		bool chk = true;
 		if (!AppController.isDialogue && Input.touchCount == 1)
 		{
 			Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x, Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y);
@@ -33,7 +32,7 @@ public class Tch : MonoBehaviour
 			{
 				if (this.collider2D == Physics2D.OverlapPoint(touchPos))
 				{
-					if (AppController.SoundChk == chk)
+					if (AppController.SoundChk)
 					{
 						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					}

@@ -19,8 +19,7 @@ public class TchDetection : MonoBehaviour
 	//Script to detect the Touch on the Dust in Level 1, Each dust has its own script with different Button Number
 	public virtual void Update()
 	{
-		bool pause = true;
-		if (AppController.isPaused != pause && !AppController.isDialogue && Input.touchCount == 1)
+		if (!AppController.isPaused && !AppController.isDialogue && Input.touchCount == 1)
 		{
 			Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x, Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y);
 			// Unlike the menu buttons, Began counts even when Detected is false. Moved counts only

@@ -33,7 +33,6 @@ public class ToolSelection : MonoBehaviour
 	//Each Hint Button has a different Number and triggers their task
 	public virtual void Update()
 	{
-		bool chk = true;
 		if (!AppController.isDialogue && Input.touchCount == 1)
 		{
 			Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x, Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y);
@@ -41,7 +40,7 @@ public class ToolSelection : MonoBehaviour
 			{
 				if (this.collider2D == Physics2D.OverlapPoint(touchPos))
 				{
-					if (AppController.SoundChk == chk)
+					if (AppController.SoundChk)
 					{
 						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					}

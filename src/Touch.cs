@@ -25,8 +25,7 @@ public class Touch : MonoBehaviour
 	{
 		// AudioListener.pause is global and outlives scene loads, so the icons and SoundChk are
 		// resynced from it when the menu opens.
-		bool pauseAudio = true;
-		if (AudioListener.pause == pauseAudio)
+		if (AudioListener.pause)
 		{
 			SoundOff.SetActive(true);
 			SoundOn.SetActive(false);
@@ -42,7 +41,6 @@ public class Touch : MonoBehaviour
 	//Touch Detection script for Main Menu
 	public virtual void Update()
 	{
-		bool chk = true;
 		if (!AppController.isDialogue && Input.touchCount == 1)
 		{
 			Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x, Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y);
@@ -52,7 +50,7 @@ public class Touch : MonoBehaviour
 				{
 					// The click sound plays through the SoundPoolInit Android activity, only while
 					// sound is on, and before any scene change below.
-					if (AppController.SoundChk == chk)
+					if (AppController.SoundChk)
 					{
 						SoundPoolInit.activity.Call<int>("playSound", 0, false);
 					}
@@ -75,7 +73,7 @@ public class Touch : MonoBehaviour
 					case 5: 
 						// Flips both SoundChk and isSound and swaps the icons. EscapeButton turns
 						// SoundChk into AudioListener.pause every frame outside dialogues.
-						if (AppController.SoundChk == chk)
+						if (AppController.SoundChk)
 						{
 							SoundOn.SetActive(false);
 							SoundOff.SetActive(true);

@@ -39,9 +39,8 @@ public class ItemDrag : MonoBehaviour
 				{
 					transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
 					// The x range holds on Moved and Stationary frames alike.
-					float tempX = Mathf.Clamp(transform.position.x, -4.950924f, 5.874433f);
 					Vector3 temp = transform.position;
-					temp.x = tempX;
+					temp.x = Mathf.Clamp(temp.x, -4.950924f, 5.874433f);
 					transform.position = temp;
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)

@@ -35,9 +35,9 @@ public class myGui : MonoBehaviour
 		// The screen position is taken once at wake, so the label does not follow the object if it
 		// moves later.
 		rectPosition = Camera.main.WorldToScreenPoint(gameObject.transform.position);
-		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth((float)fontSize));
+		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(fontSize));
 		bubbleStyle.normal.textColor = fontColor;
-		bubbleStyle.contentOffset = new Vector2((0f - AppController.getMWidth(89f)), (0f - AppController.getMHeight(10f)));
+		bubbleStyle.contentOffset = new Vector2(-AppController.getMWidth(89f), -AppController.getMHeight(10f));
 	}
 
 	public void Start()
@@ -63,7 +63,7 @@ public class myGui : MonoBehaviour
 			{
 				text = (string)RuntimeServices.op_Addition("0", text);
 			}
-			_bubbleTxt = (string)RuntimeServices.op_Addition((string)RuntimeServices.op_Addition(_bubbleTxt, ":"), text);
+			_bubbleTxt = (string)RuntimeServices.op_Addition(RuntimeServices.op_Addition(_bubbleTxt, ":"), text);
 		}
 		// chartBoostTime makes this message go out only once, on the first frame past 90 seconds.
 		if (Timer > 90f && !chartBoostTime)
@@ -160,7 +160,7 @@ public class myGui : MonoBehaviour
 	public void OnGUI()
 	{
 		// The screen y is flipped because GUI coordinates start at the top of the screen.
-		GUI.Label(new Rect(AppController.getMWidth(110f), (float)Screen.height - rectPosition.y, AppController.getMWidth(100f), AppController.getMWidth(100f)), _bubbleTxt, bubbleStyle);
+		GUI.Label(new Rect(AppController.getMWidth(110f), Screen.height - rectPosition.y, AppController.getMWidth(100f), AppController.getMWidth(100f)), _bubbleTxt, bubbleStyle);
 	}
 
 	public void Main()

@@ -24,7 +24,7 @@ public class myGuiDialogueScreen : MonoBehaviour
 
 	public void Awake()
 	{
-		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth((float)fontSize));
+		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(fontSize));
 	}
 
 	public void Start()
@@ -35,13 +35,13 @@ public class myGuiDialogueScreen : MonoBehaviour
 	{
 		// The text is rebuilt every frame, so it follows AppController.Score whenever that value
 		// changes.
-		_bubbleTxt = (string)RuntimeServices.op_Addition(string.Empty, (object)AppController.Score);
+		_bubbleTxt = (string)RuntimeServices.op_Addition(string.Empty, AppController.Score);
 	}
 
 	public void OnGUI()
 	{
 		// The font size is recomputed on every GUI pass as well as in Awake.
-		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth((float)fontSize));
+		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(fontSize));
 		GUI.Label(new Rect(AppController.getMWidth(rectPosition.x), AppController.getMHeight(rectPosition.y), AppController.getMWidth(100f), AppController.getMWidth(100f)), _bubbleTxt, bubbleStyle);
 	}
 

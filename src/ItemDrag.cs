@@ -39,9 +39,9 @@ public class ItemDrag : MonoBehaviour
 				{
 					transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
 					// The x range holds on Moved and Stationary frames alike.
-					Vector3 temp = transform.position;
-					temp.x = Mathf.Clamp(temp.x, -4.950924f, 5.874433f);
-					transform.position = temp;
+					Vector3 position = transform.position;
+					position.x = Mathf.Clamp(position.x, -4.950924f, 5.874433f);
+					transform.position = position;
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)
 				{

@@ -7,9 +7,9 @@ public class OnTrigger : MonoBehaviour {
     private Animator       Anim;
     private int            i = 0;
     private int            j = 0;
-    private int            k = 0;
-    private int            l = 0;
-    private int            m = 0;
+    private int            spongeContacts = 0;
+    private int            cleanerContacts = 0;
+    private int            brushContacts = 0;
     
     public void Start() {
     }
@@ -23,11 +23,11 @@ public class OnTrigger : MonoBehaviour {
             other.gameObject.SetActive(false);
             gameObject.SetActive(true);
             ObjSprite = (SpriteRenderer)GetComponent (typeof(SpriteRenderer));
-            var msrTemp0 = ObjSprite.color;
+            var color = ObjSprite.color;
             // Color components are floats in 0..1; any value of 1 or more already shows the sprite
             // fully opaque.
-            msrTemp0.a = 255;
-            ObjSprite.color = msrTemp0;
+            color.a = 255;
+            ObjSprite.color = color;
             AppController.LevelComplete++;
         }
 
@@ -42,8 +42,8 @@ public class OnTrigger : MonoBehaviour {
             Anim.SetTrigger("Start");
             // Each counter is per instance, so every target object credits its tool's first
             // contact once; later contacts replay the animation without adding progress.
-            k++;
-            if (k == 1) {
+            spongeContacts++;
+            if (spongeContacts == 1) {
                 yield return new WaitForSeconds (1);
                 AppController.LevelComplete++;
             }
@@ -52,8 +52,8 @@ public class OnTrigger : MonoBehaviour {
         if (gameObject.tag == "Cleaner" && other.gameObject.name == "Cleaner") {
             Anim = (Animator)gameObject.GetComponent (typeof(Animator));
             Anim.SetTrigger("Start");
-            l++;
-            if (l == 1) {
+            cleanerContacts++;
+            if (cleanerContacts == 1) {
                 yield return new WaitForSeconds (1);
                 AppController.LevelComplete++;
             }
@@ -62,8 +62,8 @@ public class OnTrigger : MonoBehaviour {
         if (gameObject.tag == "Brush" && other.gameObject.name == "Brush") {
             Anim = (Animator)gameObject.GetComponent (typeof(Animator));
             Anim.SetTrigger("Start");
-            m++;
-            if (m == 1) {
+            brushContacts++;
+            if (brushContacts == 1) {
                 yield return new WaitForSeconds (1);
                 AppController.LevelComplete++;
             }

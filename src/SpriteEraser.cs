@@ -19,7 +19,7 @@ public class SpriteEraser : MonoBehaviour
 	 
 	private Texture2D originalTextureDummy;
 	 
-	private Texture2D maskedSprite;
+	private Texture2D maskedTexture;
 	 
 	private Color colorPixel;
 	 
@@ -43,8 +43,8 @@ public class SpriteEraser : MonoBehaviour
 		originalTextureDummy.SetPixels(originalSprite.texture.GetPixels(0, 0, originalWidth, originalHeight));
 		originalTextureDummy.Apply();
 		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100f);
-		// maskedSprite is this copy, and Eating edits its pixels in place.
-		maskedSprite = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite.texture;
+		// maskedTexture is this copy, and Eating edits its pixels in place.
+		maskedTexture = ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite.texture;
 	}
 	
 	public virtual void Update()
@@ -126,24 +126,24 @@ public class SpriteEraser : MonoBehaviour
 		Vector2 imagePosition = Camera.main.WorldToScreenPoint(transform.position);
 		// Screen position of the sprite's lower-left corner: its centre minus half its scaled
 		// size.
-		Vector2 maskedObjectPosition = new Vector2(imagePosition.x - AppController.getMWidth(maskedSprite.width) / 2, imagePosition.y - AppController.getMHeight(maskedSprite.height) / 2);
+		Vector2 maskedObjectPosition = new Vector2(imagePosition.x - AppController.getMWidth(maskedTexture.width) / 2, imagePosition.y - AppController.getMHeight(maskedTexture.height) / 2);
 		Vector2 offsetPosition = new Vector2(touchPos.x - maskedObjectPosition.x, touchPos.y - maskedObjectPosition.y);
 		for (int i = 0; i < dummyTexture.width; i++)
 		{
 			for (int j = 0; j < dummyTexture.height; j++)
 			{
-				Vector2 temp = new Vector2(AppController.getMWidth(offsetPosition.x) - dummyTexture.width / 2 + i, AppController.getMHeight(offsetPosition.y) - dummyTexture.height / 2 + j);
+				Vector2 pixel = new Vector2(AppController.getMWidth(offsetPosition.x) - dummyTexture.width / 2 + i, AppController.getMHeight(offsetPosition.y) - dummyTexture.height / 2 + j);
 				// Pixels on or past any edge, including row and column 0, are skipped.
-				if (dummyTexture.GetPixel(i, j).a == 0 && !(temp.x >= maskedSprite.width) && !(temp.x <= 0) && !(temp.y >= maskedSprite.height) && !(temp.y <= 0))
+				if (dummyTexture.GetPixel(i, j).a == 0 && !(pixel.x >= maskedTexture.width) && !(pixel.x <= 0) && !(pixel.y >= maskedTexture.height) && !(pixel.y <= 0))
 				{
-					colorPixel = maskedSprite.GetPixel(Mathf.FloorToInt(temp.x), Mathf.FloorToInt(temp.y));
+					colorPixel = maskedTexture.GetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y));
 					colorPixel.a = 0;
-					maskedSprite.SetPixel(Mathf.FloorToInt(temp.x), Mathf.FloorToInt(temp.y), colorPixel);
+					maskedTexture.SetPixel(Mathf.FloorToInt(pixel.x), Mathf.FloorToInt(pixel.y), colorPixel);
 				}
 			}
 		}
 		// Apply uploads all SetPixel changes at once, after the loop.
-		maskedSprite.Apply();
+		maskedTexture.Apply();
 	}
 	
 	public virtual void Main()

@@ -129,7 +129,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void EscapeQuitsTheMenuOrOffersRatingOnceplayedAndGoesBackElsewhere()
+	public void EscapeQuitsTheMenuOrOffersRatingOncePlayedAndGoesBackElsewhere()
 	{
 		Start(1);
 		Escape();

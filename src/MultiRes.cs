@@ -8,9 +8,9 @@ public class MultiRes : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		// -1 equals SleepTimeout.NeverSleep. The camera is forced to 16:9 whatever the screen
+		// The screen never dims. The camera is forced to 16:9 whatever the screen
 		// shape.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Camera.main.aspect = 16f / 9f;
 	}
 	

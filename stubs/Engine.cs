@@ -45,7 +45,7 @@ namespace UnityEngine
 			Input.finger = null;
 			Input.key = null;
 			AudioListener.pause = false;
-			Screen.sleepTimeout = -2;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 		}
 
 		public static void Frame()

@@ -150,7 +150,12 @@ namespace UnityEngine
 	{
 		public static int width => 1280;
 		public static int height => 720;
-		public static int sleepTimeout = -2;
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1, SystemSetting = -2;
 	}
 
 	public static class Time

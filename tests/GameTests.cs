@@ -79,7 +79,7 @@ public class GameTests
 	public void SplashKeepsTheScreenOnAndOpensTheMenuAfterFiveSeconds()
 	{
 		Start(0);
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Wait(4.9f);
 		Assert.Equal(0, Application.loadedLevel);
 		Wait(0.2f);

@@ -35,17 +35,13 @@ public class ItemDrag : MonoBehaviour
 						detected = true;
 					}
 				}
-				if (Input.GetTouch(0).phase == TouchPhase.Moved && detected)
+				if ((Input.GetTouch(0).phase == TouchPhase.Moved || Input.GetTouch(0).phase == TouchPhase.Stationary) && detected)
 				{
 					transform.position = new Vector3(touchPos.x + offset.x, touchPos.y + offset.y, transform.position.z);
 					// The x range holds on Moved and Stationary frames alike.
 					Vector3 position = transform.position;
 					position.x = Mathf.Clamp(position.x, -4.950924f, 5.874433f);
 					transform.position = position;
-				}
-				if (Input.GetTouch(0).phase == TouchPhase.Stationary && detected)
-				{
-					transform.position = new Vector3(Mathf.Clamp(touchPos.x + offset.x, -4.950924f, 5.874433f), touchPos.y + offset.y, transform.position.z);
 				}
 				if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
 				{
